@@ -1,0 +1,61 @@
+using UnityEngine;
+
+public class CollisionDetection : MonoBehaviour {
+
+	private bool isCollided = false;
+	private bool isCollideEnter = false;
+	private bool tag ;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	void OnCollisionEnter(Collision collision)
+	{
+		foreach (ContactPoint contact in collision.contacts) 
+		{
+			Debug.Log(contact.thisCollider.name+"     "+contact.thisCollider.tag+"     "+contact.otherCollider.name+"    "+contact.otherCollider.tag);
+
+			if(contact.thisCollider.tag == "Collider"){
+				GameObject ob = GameObject.FindGameObjectWithTag ("GamePlay");
+				isCollideEnter = true;
+				break;
+			}
+		}
+	}
+	void OnCollisionExit(Collision collision) 
+	{
+		isCollideEnter = false;
+		Debug.Log ("Exit Stay");	
+	}
+	void OnCollisionStay(Collision collision) 
+	{
+		foreach (ContactPoint contact in collision.contacts) 
+		{
+			// Once the game is over, tag keeps its last value, so the collided state stops
+			// changing.
+			if(!GamePlayScript.isGameOver){
+				if(contact.thisCollider.tag == "Collider"){
+					tag = true;
+					break;
+				}
+				tag = false;
+			}
+
+		}
+		// isCollided becomes true only on the first stay frame that touches a "Collider" part, and
+		// clears when no contact does.
+		if(tag == true && isCollided == false){
+			GameObject ob = GameObject.FindGameObjectWithTag ("GamePlay");
+			isCollided = true;
+		}
+		else if(tag == false){
+			isCollided = false;
+		}
+	}
+}
