@@ -50,7 +50,7 @@ public class IAS_Handler_On_Sprite : MonoBehaviour
             !backscreen_ad && !IAS_Manager.Instance.Main_IASReady)
             return;
 
-        string url = IAS_Manager.Instance.GetAdURL(bannerID, false);
+        string url = IAS_Manager.Instance.GetAdURL(bannerID, backscreen_ad);
 
         // An empty URL means there is no link, so nothing is opened.
         if(url != string.Empty)

@@ -125,12 +125,4 @@ public class CarSelectionTests : SceneTest
 		Assert.Equal("", PlayerPrefs.GetString("checkCarUnlock_Name"));
 		Assert.Equal(0, PlayerPrefs.GetInt("checkCarUnlock_Cash"));
 	}
-
-	// The dialog's buttons, drawn after it, lie inside its drawn rect.
-	static void AssertButtonsInside(string dialog)
-	{
-		Rect d = GUI.drawn.Last(i => i.what == dialog).rect;
-		foreach (GUIItem b in GUI.drawn.SkipWhile(i => i.what != dialog).Skip(1))
-			Assert.True(b.rect.x >= d.x && b.rect.y >= d.y && b.rect.x + b.rect.width <= d.x + d.width && b.rect.y + b.rect.height <= d.y + d.height, b.ToString());
-	}
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -30,5 +31,13 @@ public abstract class SceneTest
 		if (press) Input.mouseButtonDown = 0; else Input.mouseButtonUp = 0;
 		target.SendMessage("Update");
 		Input.mouseButtonDown = Input.mouseButtonUp = -1;
+	}
+
+	// The dialog's buttons, drawn after it, lie inside its drawn rect.
+	protected static void AssertButtonsInside(string dialog)
+	{
+		Rect d = GUI.drawn.Last(i => i.what == dialog).rect;
+		foreach (GUIItem b in GUI.drawn.SkipWhile(i => i.what != dialog).Skip(1))
+			Assert.True(b.rect.x >= d.x && b.rect.y >= d.y && b.rect.x + b.rect.width <= d.x + d.width && b.rect.y + b.rect.height <= d.y + d.height, b.ToString());
 	}
 }
