@@ -50,6 +50,7 @@ namespace UnityEngine
 
 		public void Play() { isPlaying = true; }
 
+		// A missing clip plays nothing.
 		public void PlayOneShot(AudioClip clip)
 		{
 			if (clip != null) isPlaying = true;
