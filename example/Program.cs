@@ -23,7 +23,7 @@ public static class CarSelectionHost
 		return skin;
 	}
 
-	public static CarSelectionSceneScript Build()
+	public static void Build()
 	{
 		Screen.width = 800;
 		Screen.height = 480;
@@ -51,7 +51,6 @@ public static class CarSelectionHost
 		foreach (GameObject g in GameObject.scene.ToArray())
 			g.SendMessage("Start");
 		Frame();
-		return script;
 	}
 
 	// One frame: Update then OnGUI on every active object; then input is spent and time moves on.
