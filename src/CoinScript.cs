@@ -23,8 +23,7 @@ public class CoinScript : MonoBehaviour
 		rotationSpeed = 2.0f;
 		collided = false;
 
-		// An AudioSource is added at runtime because PlayOneShot and Play in this class need one
-		// on this object.
+		// An AudioSource is added at runtime because Play in this class needs one on this object.
 		sound_coinGrab = (AudioClip)Resources.Load("Sounds/CoinGrab", typeof(AudioClip));
 		transform.gameObject.AddComponent(typeof(AudioSource));
 	}
@@ -108,12 +107,12 @@ public class CoinScript : MonoBehaviour
 
 	void OnTriggerEnter(Collider collider) 
 	{	
-		// The first trigger contact alone plays the grab animation and sound, so later overlaps do
-		// nothing.
+		// The first trigger contact alone plays the grab animation and the sound, if it is on in the
+		// preferences, so later overlaps do nothing.
 		if(!IsCollided())
 		{
 			(transform.parent).animation.Play("CoinCollisionAnimation");
-			audio.PlayOneShot(sound_coinGrab);
+			audio.clip = sound_coinGrab;
 			SetCollided(true);
 		}
 	}

@@ -185,7 +185,7 @@ public class InGameTests : SceneTest
 	}
 
 	[Fact]
-	public void CoinSpinsAndIsGrabbedOnTrigger()
+	public void CoinSpinsAndIsGrabbedOnTriggerWithSoundOnlyWhenSoundIsOn()
 	{
 		CoinScript coin = NewCoin(out GameObject parent);
 		coin.IsRotate = true;
@@ -194,13 +194,18 @@ public class InGameTests : SceneTest
 
 		coin.gameObject.SendMessage("OnTriggerEnter", new GameObject("taxi").AddComponent<BoxCollider>());
 		Assert.True(parent.GetComponent<Animation>().IsPlaying("CoinCollisionAnimation"));
-		Assert.True(coin.audio.isPlaying);
+		Assert.False(coin.audio.isPlaying);
 		coin.gameObject.SendMessage("Update");
 		Assert.True(coin.transform.localScale.x < 1);
 		for (int i = 0; i < 120; i++)
 			coin.gameObject.SendMessage("Update");
 		Assert.False(coin.gameObject.activeSelf);
 		Assert.True(parent.activeSelf);
+
+		PlayerPrefs.SetInt("sound", 1);
+		CoinScript heard = NewCoin(out parent);
+		heard.gameObject.SendMessage("OnTriggerEnter", new GameObject("taxi").AddComponent<BoxCollider>());
+		Assert.True(heard.audio.isPlaying);
 	}
 
 	[Fact]

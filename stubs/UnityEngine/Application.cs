@@ -47,10 +47,11 @@ namespace UnityEngine
 	public class AudioSource : Component
 	{
 		public bool isPlaying;
-
-		public void Play() { isPlaying = true; }
+		public AudioClip clip;
 
 		// A missing clip plays nothing.
+		public void Play() { if (clip != null) isPlaying = true; }
+
 		public void PlayOneShot(AudioClip clip)
 		{
 			if (clip != null) isPlaying = true;
