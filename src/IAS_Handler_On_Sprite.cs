@@ -38,8 +38,9 @@ public class IAS_Handler_On_Sprite : MonoBehaviour
 
         if(IAS_Manager.Instance.GetAdTexture(bannerID,backscreen_ad) != null)
         {
-            GUITexture gui = GetComponent<GUITexture>();
-            gui.texture = IAS_Manager.Instance.GetAdTexture(bannerID,backscreen_ad);
+            Texture2D texture = IAS_Manager.Instance.GetAdTexture(bannerID,backscreen_ad);
+            render = GetComponent<SpriteRenderer>();
+            render.sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
             textureSet = true;
         }
     }

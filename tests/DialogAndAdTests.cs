@@ -49,10 +49,10 @@ public class DialogAndAdTests : SceneTest
 		Assert.Equal((1, 1), (yes, no));
 	}
 
-	static GUITexture NewBanner(bool backscreen)
+	static SpriteRenderer NewBanner(bool backscreen)
 	{
 		GameObject g = new GameObject("banner");
-		GUITexture texture = g.AddComponent<GUITexture>();
+		SpriteRenderer texture = g.AddComponent<SpriteRenderer>();
 		g.AddComponent<IAS_Handler_On_Sprite>().backscreen_ad = backscreen;
 		return texture;
 	}
@@ -68,12 +68,12 @@ public class DialogAndAdTests : SceneTest
 	{
 		ListAds();
 		IAS_Manager.Instance.Main_IASReady = true;
-		GUITexture banner = NewBanner(true);
+		SpriteRenderer banner = NewBanner(true);
 		banner.gameObject.SendMessage("Start");
-		Assert.Null(banner.texture);
+		Assert.Null(banner.sprite);
 		IAS_Manager.Instance.Backscreen_IASReady = true;
 		banner.gameObject.SendMessage("Update");
-		Assert.Same(IAS_Manager.Instance.backscreenAds[0].texture, banner.texture);
+		Assert.Same(IAS_Manager.Instance.backscreenAds[0].texture, banner.sprite.texture);
 		banner.gameObject.SendMessage("OnClick");
 		Assert.Equal("https://example.com/backscreen", Application.openedURL);
 	}
@@ -82,11 +82,11 @@ public class DialogAndAdTests : SceneTest
 	public void BannerDoesNothingWhileTheServiceIsNotReady()
 	{
 		ListAds();
-		GUITexture banner = NewBanner(false);
+		SpriteRenderer banner = NewBanner(false);
 		banner.gameObject.SendMessage("Start");
 		banner.gameObject.SendMessage("Update");
 		banner.gameObject.SendMessage("OnClick");
-		Assert.Null(banner.texture);
+		Assert.Null(banner.sprite);
 		Assert.Null(Application.openedURL);
 	}
 }

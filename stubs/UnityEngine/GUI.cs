@@ -16,8 +16,9 @@ namespace UnityEngine
 	public class Sprite : Object
 	{
 		public Rect rect;
+		public Texture2D texture;
 
-		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { rect = rect, name = texture.name }; }
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { rect = rect, texture = texture, name = texture.name }; }
 	}
 
 	public class Renderer : Component { }
@@ -25,11 +26,6 @@ namespace UnityEngine
 	public class SpriteRenderer : Renderer
 	{
 		public Sprite sprite;
-	}
-
-	public class GUITexture : Component
-	{
-		public Texture2D texture;
 	}
 
 	public enum FontStyle { Normal, Bold }
