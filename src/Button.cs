@@ -12,9 +12,7 @@ public class Button : MonoBehaviour {
 	void Start () {
         // Forces landscape-left each time a button starts.
         Screen.orientation = ScreenOrientation.LandscapeLeft;
-        render = (gameObject.GetComponent<SpriteRenderer>()).renderer as SpriteRenderer;
-        if (render != null) { 
-        }
+        render = gameObject.GetComponent<SpriteRenderer>();
 	}
 
     public event Action TouchDown_Click_Event;

@@ -35,7 +35,7 @@ public class Camerswitch : MonoBehaviour
         cv = CameraViews.Away;
         
         // Needs an object named "Main Camera" with a SmoothFollow component, or Start fails.
-        smoothfollow = (SmoothFollow)GameObject .Find ("Main Camera").GetComponent ("SmoothFollow");
+        smoothfollow = GameObject.Find ("Main Camera").GetComponent<SmoothFollow> ();
         Moveobject = GameObject.FindGameObjectWithTag ("pivot");
 	}
     

@@ -104,7 +104,7 @@ public class CarSelectionSceneScript : MonoBehaviour {
 		PlayerPrefs.Save();
 		isCurrentCarLocked = false;
 
-		time = (Timer)GameObject.Find("Timer").GetComponent("Timer");
+		time = GameObject.Find("Timer").GetComponent<Timer>();
 		time.Start();
 
 		for(int i = 0; i < cars.Length; i++)

@@ -53,8 +53,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public Component GetComponent(string type) { return components.Find(c => c.GetType().Name == type); }
-
 		// Calls the named method, public or private, on each MonoBehaviour of an active object.
 		public void SendMessage(string methodName, object value = null)
 		{
@@ -80,12 +78,10 @@ namespace UnityEngine
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
-		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 	}
 
 	public class MonoBehaviour : Component { }
