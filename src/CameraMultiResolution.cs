@@ -4,7 +4,6 @@ public class CameraMultiResolution : MonoBehaviour {
 
 	Vector3 currentPosition;
 	public Camera  hcamera;
-	Vector3 Newpostion;
 	public int ScreenDistance;
 
 	// Use this for initialization
@@ -14,8 +13,7 @@ public class CameraMultiResolution : MonoBehaviour {
 		// Keeps height and depth but pins x ScreenDistance pixels in from the right screen edge,
 		// once at start.
 		currentPosition.x = Screen.width - ScreenDistance;
-		Newpostion = hcamera.ScreenToWorldPoint (currentPosition);
-		transform.position = (Newpostion);
+		transform.position = hcamera.ScreenToWorldPoint (currentPosition);
 
 	}
 }

@@ -96,7 +96,7 @@ public class CoinScript : MonoBehaviour
 		{
 			isDestroyMe = true;
 			transform.gameObject.SetActive(false);
-			(transform.parent).gameObject.SetActive(false);
+			transform.parent.gameObject.SetActive(false);
 		}
 	}
 
@@ -111,7 +111,7 @@ public class CoinScript : MonoBehaviour
 		// preferences, so later overlaps do nothing.
 		if(!IsCollided())
 		{
-			(transform.parent).animation.Play("CoinCollisionAnimation");
+			transform.parent.animation.Play("CoinCollisionAnimation");
 			audio.clip = sound_coinGrab;
 			SetCollided(true);
 		}
