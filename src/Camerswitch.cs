@@ -27,12 +27,12 @@ public class Camerswitch : MonoBehaviour
     Ray ray;
     GameObject Moveobject;
     SmoothFollow smoothfollow;
-    CameraViews cv;
+    CameraViews currentView;
     
     // Use this for initialization
     void Start () {
         
-        cv = CameraViews.Away;
+        currentView = CameraViews.Away;
         
         // Needs an object named "Main Camera" with a SmoothFollow component, or Start fails.
         smoothfollow = GameObject.Find ("Main Camera").GetComponent<SmoothFollow> ();
@@ -50,17 +50,17 @@ public class Camerswitch : MonoBehaviour
         // Only a press that begins over the button counts. Holding it does not step again.
         if(Physics.Raycast (ray ,out hit) && Input.GetMouseButtonDown (0) && hit .collider .gameObject ==CameraButton.gameObject )
         {
-  switch (cv) {
+  switch (currentView) {
      case CameraViews.Away:
         
              // Away changes only distance. Height keeps whatever the standard step left.
              smoothfollow.distance = 10.10F;
-            cv = CameraViews.Upside;
+            currentView = CameraViews.Upside;
             break;
         case CameraViews.Upside:       
              smoothfollow.distance =7.30F;
             smoothfollow.height = 16.10F;
-                 cv = CameraViews.left;
+                 currentView = CameraViews.left;
             break;
         case CameraViews.left:
             smoothfollow.distance = 7.50F;
@@ -68,19 +68,19 @@ public class Camerswitch : MonoBehaviour
           // left turns the pivot to 32 degrees yaw, and right turns it to 322, which is 38 degrees
           // the other way.
           Moveobject.transform.localRotation = Quaternion.Euler(0f, 32f, 0f);
-            cv = CameraViews.right;
+            currentView = CameraViews.right;
             break;
         case CameraViews.right:
             smoothfollow.distance = 7.50F;
             smoothfollow.height = 2.50F;
             Moveobject.transform.localRotation = Quaternion.Euler(0f, 322f, 0f);
-            cv = CameraViews.inside;
+            currentView = CameraViews.inside;
             break;
     case CameraViews.inside:
                // Inside only switches on the extra camera. The follow settings stay as right left
                // them.
                InsideCamera.gameObject.SetActive  (true);
-                cv = CameraViews.standard;
+                currentView = CameraViews.standard;
             break;
     
                  case CameraViews.standard:
@@ -90,7 +90,7 @@ public class Camerswitch : MonoBehaviour
             // Restores the default follow and pivot, and turns the inside camera off, before going
             // back to Away.
             InsideCamera.gameObject.SetActive  (false);
-                  cv = CameraViews.Away;
+                  currentView = CameraViews.Away;
             break;
     
         }

@@ -4,7 +4,7 @@ public class CollisionDetection : MonoBehaviour {
 
 	private bool isCollided = false;
 	private bool isCollideEnter = false;
-	private bool tag ;
+	private bool isTouchingCollider;
 	// Use this for initialization
 	void Start () {
 	
@@ -37,24 +37,24 @@ public class CollisionDetection : MonoBehaviour {
 	{
 		foreach (ContactPoint contact in collision.contacts) 
 		{
-			// Once the game is over, tag keeps its last value, so the collided state stops
-			// changing.
+			// Once the game is over, isTouchingCollider keeps its last value, so the collided state
+			// stops changing.
 			if(!GamePlayScript.isGameOver){
 				if(contact.thisCollider.tag == "Collider"){
-					tag = true;
+					isTouchingCollider = true;
 					break;
 				}
-				tag = false;
+				isTouchingCollider = false;
 			}
 
 		}
 		// isCollided becomes true only on the first stay frame that touches a "Collider" part, and
 		// clears when no contact does.
-		if(tag == true && isCollided == false){
+		if(isTouchingCollider == true && isCollided == false){
 			GameObject ob = GameObject.FindGameObjectWithTag ("GamePlay");
 			isCollided = true;
 		}
-		else if(tag == false){
+		else if(isTouchingCollider == false){
 			isCollided = false;
 		}
 	}

@@ -6,7 +6,7 @@ public class Skidmarks : MonoBehaviour {
     public GameObject skidobjects;
     RaycastHit hit;
     Vector3 colliderCenter;
-    WheelHit whit;
+    WheelHit wheelHit;
 
 	// Use this for initialization
 	void Start () {
@@ -30,15 +30,15 @@ public class Skidmarks : MonoBehaviour {
             transform.position = colliderCenter - (wheelcollider.transform.up * wheelcollider.suspensionDistance);
         }
 
-        wheelcollider.GetGroundHit(out whit);
+        wheelcollider.GetGroundHit(out wheelHit);
 
         // Turns on above 0.5 sideways slip. It turns off only when forward slip is at most 0.55,
         // and otherwise keeps its state.
-        if (Mathf.Abs(whit.sidewaysSlip) > 0.5)
+        if (Mathf.Abs(wheelHit.sidewaysSlip) > 0.5)
         {
             skidobjects.SetActive(true);
         }
-        else if (Mathf.Abs(whit.forwardSlip) <= 0.55)
+        else if (Mathf.Abs(wheelHit.forwardSlip) <= 0.55)
         {
             skidobjects.SetActive(false);
         }

@@ -2,22 +2,22 @@ using UnityEngine;
 
 public class wheelRotation : MonoBehaviour {
 
-    float wheels;
+    float rpm;
     public Transform[] tyres;
 
 	// Use this for initialization
 	void Start () {
-        wheels = transform.GetComponent<WheelCollider>().rpm;
+        rpm = transform.GetComponent<WheelCollider>().rpm;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-        wheels = transform.GetComponent<WheelCollider>().rpm;
+        rpm = transform.GetComponent<WheelCollider>().rpm;
         foreach (Transform mesh in tyres)
         {
             // rpm times 6 gives degrees per second (360 / 60). For example, 100 rpm turns 600
             // degrees each second.
-            mesh.Rotate(wheels * 6 * Time.deltaTime, 0, 0);
+            mesh.Rotate(rpm * 6 * Time.deltaTime, 0, 0);
 
         }
 	}
