@@ -41,7 +41,7 @@ public static class CarSelectionHost
 		script.bar_steering = Texture("bar_steering", 200, 20);
 		script.texture_lock = Texture("lock", 60, 60);
 		script.cars = new GameObject[4];
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < script.cars.Length; i++)
 			script.cars[i] = new GameObject("taxi" + (i + 1));
 		script.texture_loading = new GameObject("loading");
 		script.texture_loading2 = new GameObject("loading2");
