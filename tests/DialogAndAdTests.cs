@@ -52,9 +52,9 @@ public class DialogAndAdTests : SceneTest
 	static SpriteRenderer NewBanner(bool backscreen)
 	{
 		GameObject g = new GameObject("banner");
-		SpriteRenderer texture = g.AddComponent<SpriteRenderer>();
+		SpriteRenderer render = g.AddComponent<SpriteRenderer>();
 		g.AddComponent<IAS_Handler_On_Sprite>().backscreen_ad = backscreen;
-		return texture;
+		return render;
 	}
 
 	static void ListAds()
